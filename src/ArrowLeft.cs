@@ -1,0 +1,40 @@
+using UnityEngine;
+
+public class ArrowLeft : MonoBehaviour {
+
+	private float thex;
+	private float they;
+	// Use this for initialization
+public void  Start (){
+Rect inset;
+var newxleft = thex;
+inset = gameObject.guiTexture.pixelInset;
+inset.x = newxleft;
+gameObject.guiTexture.pixelInset = inset;
+
+var newyleft = they;
+inset = gameObject.guiTexture.pixelInset;
+inset.y = newyleft;
+gameObject.guiTexture.pixelInset = inset;
+
+// Height and width both scale with screen height, so the button stays square on any aspect ratio.
+var newHL = Screen.height * 0.25f;
+inset = gameObject.guiTexture.pixelInset;
+inset.height = newHL;
+gameObject.guiTexture.pixelInset = inset;
+
+var newWL = Screen.height * 0.25f;
+inset = gameObject.guiTexture.pixelInset;
+inset.width = newWL;
+gameObject.guiTexture.pixelInset = inset;
+
+	}
+	/// <summary>
+	/// Offsets are read from Screen in the constructor, so they reflect the screen size when the
+	/// object is created. Example: on a 480x320 screen x is about -232 and y is -150.
+	/// </summary>
+	public ArrowLeft (){
+		thex = Screen.width * -0.4833333f;
+			they = Screen.height * -0.46875f;
+			}
+}

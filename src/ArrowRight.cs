@@ -1,0 +1,40 @@
+using UnityEngine;
+
+public class ArrowRight : MonoBehaviour {
+
+	private float thex;
+	private float they;
+	// Use this for initialization
+public void  Start (){
+Rect inset;
+var newxR = thex;
+inset = gameObject.guiTexture.pixelInset;
+inset.x = newxR;
+gameObject.guiTexture.pixelInset = inset;
+
+var newyR = they;
+inset = gameObject.guiTexture.pixelInset;
+inset.y = newyR;
+gameObject.guiTexture.pixelInset = inset;
+
+var newH = Screen.height * 0.25f;
+inset = gameObject.guiTexture.pixelInset;
+inset.height = newH;
+gameObject.guiTexture.pixelInset = inset;
+
+var newW = Screen.height * 0.25f;
+inset = gameObject.guiTexture.pixelInset;
+inset.width = newW;
+gameObject.guiTexture.pixelInset = inset;
+
+
+	}
+	/// <summary>
+	/// On a 480x320 screen this gives an inset x of 156 and y of -150. The y offset matches
+	/// ArrowLeft so both buttons sit on the same row.
+	/// </summary>
+	public ArrowRight (){
+		thex = Screen.width * 0.325f;
+			they = Screen.height * -0.46875f;
+			}
+}

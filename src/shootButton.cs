@@ -1,0 +1,25 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class shootButton : MonoBehaviour
+{
+    private UISlider slider;
+
+    public GameObject sliderGameObject;
+
+    public GameObject directionGameObject;
+
+    public GameObject dice;
+
+    public void OnClick()
+    {
+        float num = 0f;
+        slider = (UISlider)sliderGameObject.GetComponent(typeof(UISlider));
+        // The slider value in 0..1 maps to a shot power of 0..150.
+        num = slider.sliderValue * 150f;
+        EasyTouchDice easyTouchDice = null;
+        easyTouchDice = (EasyTouchDice)dice.GetComponent(typeof(EasyTouchDice));
+        easyTouchDice.button_shoot(num);
+    }
+}
