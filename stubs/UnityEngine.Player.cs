@@ -91,6 +91,9 @@ namespace UnityEngine
 		internal static readonly List<GameObject> scene = new List<GameObject>();
 		static readonly List<Routine> routines = new List<Routine>();
 
+		// The scene's objects, for the host.
+		public static GameObject[] objects { get { return scene.ToArray(); } }
+
 		class Routine { public MonoBehaviour owner; public IEnumerator body; public float resume; }
 
 		// Clears the scene and builds the level at once (the host's start and its tests).
