@@ -227,7 +227,7 @@ public class ArrowMove : MonoBehaviour {
 	}
 	 /// <summary>
 	 /// This only sets move when the touch begins inside a zone. A touch that starts elsewhere
-	 /// leaves the earlier value, which On_TouchEnd resets to false.
+	 /// leaves the earlier value, which On_TouchUp resets to false.
 	 /// </summary>
 	 public void On_TouchStart(Gesture gesture) {
         if (gesture.position.x > xminright && gesture.position.x < xmaxright && gesture.position.y > ymin&& gesture.position.y < ymax) 
@@ -235,7 +235,7 @@ public class ArrowMove : MonoBehaviour {
         else if (gesture.position.x > xminleft && gesture.position.x < xmaxleft && gesture.position.y > ymin&& gesture.position.y < ymax) 
 		move = true;			
 	}
-	 public void On_TouchEnd (Gesture gesture) {
+	 public void On_TouchUp (Gesture gesture) {
 		        move = false;
 	}
 }
