@@ -50,8 +50,9 @@ public static class Scenes
 
 	static void Game(bool touchTest)
 	{
-		Obj("Board", 0, -0.5f, 0).layer = 8;
-		GameObject.Find("Board").AddComponent<Collider>().size = new Vector3(44, 1, 44);
+		GameObject board = Obj("Board", 0, -0.5f, 0);
+		board.layer = 8;
+		board.AddComponent<Collider>().size = new Vector3(44, 1, 44);
 		string[] sides = { "Side1", "Side2", "Side3", "Side4" };
 		for (int i = 0; i < 4; i++)
 		{
@@ -160,7 +161,7 @@ public static class Scenes
 		EasyTouch easyTouch = touch.AddComponent<EasyTouch>();
 		easyTouch.receivers = new[] { dice, cam, arrows, holes[0], holes[1], holes[2], holes[3], pocket };
 
-		new GameObject("Background");
+		GameObject background = new GameObject("Background");
 		UILabel humanNo = Label("Human_List", "1"), maxNo = Label("Max_List", "4");
 		Human human = humanNo.gameObject.AddComponent<Human>();
 		human.Max = maxNo.gameObject;
@@ -177,7 +178,7 @@ public static class Scenes
 		Setup setup = new GameObject("Start").AddComponent<Setup>();
 		setup.EasyTouched = touch;
 		setup.thetouch = easyTouch;
-		setup.background = GameObject.Find("Background");
+		setup.background = background;
 		setup.Human_List = humanNo.gameObject;
 		setup.Max_List = maxNo.gameObject;
 		setup.start = setup.gameObject;
