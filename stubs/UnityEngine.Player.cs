@@ -114,14 +114,7 @@ namespace UnityEngine
 				Rigidbody rb = go.rigidbody;
 				if (go.active && rb != null) rb.Step(Time.deltaTime);
 			}
-			foreach (GameObject go in scene.ToArray())
-				foreach (Component c in go.components.ToArray())
-				{
-					MonoBehaviour mb = c as MonoBehaviour;
-					if (mb == null || mb.started || !mb.enabled || !go.active || go.destroyed) continue;
-					mb.started = true;
-					Call(mb, "Start");
-				}
+			Each("Start");
 			Each("Update");
 			foreach (Routine r in routines.ToArray())
 				if (r.owner.gameObject.destroyed) routines.Remove(r);
@@ -132,13 +125,17 @@ namespace UnityEngine
 			if (Application.pending >= 0) Load(Application.pending);
 		}
 
+		// Start goes once to each enabled behaviour not yet started; other messages to started ones.
 		static void Each(string message)
 		{
+			bool starting = message == "Start";
 			foreach (GameObject go in scene.ToArray())
 				foreach (Component c in go.components.ToArray())
 				{
 					MonoBehaviour mb = c as MonoBehaviour;
-					if (mb != null && mb.started && mb.enabled && go.active && !go.destroyed) Call(mb, message);
+					if (mb == null || mb.started == starting || !mb.enabled || !go.active || go.destroyed) continue;
+					mb.started = true;
+					Call(mb, message);
 				}
 		}
 
