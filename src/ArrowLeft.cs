@@ -30,10 +30,10 @@ gameObject.guiTexture.pixelInset = inset;
 
 	}
 	/// <summary>
-	/// Offsets are read from Screen in the constructor, so they reflect the screen size when the
-	/// object is created. Example: on a 480x320 screen x is about -232 and y is -150.
+	/// Offsets are read from Screen in Awake, so they reflect the screen size when the object is
+	/// loaded. Example: on a 480x320 screen x is about -232 and y is -150.
 	/// </summary>
-	public ArrowLeft (){
+	public void Awake (){
 		thex = Screen.width * -0.4833333f;
 			they = Screen.height * -0.46875f;
 			}

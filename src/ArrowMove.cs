@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class ArrowMove : MonoBehaviour {
 	public GameObject dice;
-	public float speed; 
+	public float speed = 5; 
 	private bool move;
 	
 	private float xmaxright;
@@ -16,8 +16,7 @@ public class ArrowMove : MonoBehaviour {
     /// Touch zones are scaled from a 480x320 layout to the real screen. Example: on 960x640 the
     /// right zone spans x 800 to 940, the left zone x 20 to 180, and both span y 20 to 170.
     /// </summary>
-    public ArrowMove () {
-	speed = 5;
+    public void Awake () {
 	 xmaxright = Screen.width*470/480;
 	 xminright = Screen.width*400/480;
 	 ymax = Screen.height*85/320;

@@ -33,7 +33,7 @@ gameObject.guiTexture.pixelInset = inset;
 	/// On a 480x320 screen this gives an inset x of 156 and y of -150. The y offset matches
 	/// ArrowLeft so both buttons sit on the same row.
 	/// </summary>
-	public ArrowRight (){
+	public void Awake (){
 		thex = Screen.width * 0.325f;
 			they = Screen.height * -0.46875f;
 			}

@@ -2,6 +2,7 @@
 // only the members that src/ calls, plus the few the example's host needs. Nothing is rendered.
 using System;
 using System.Collections.Generic;
+using System.Runtime.CompilerServices;
 
 namespace UnityEngine
 {
@@ -43,7 +44,9 @@ namespace UnityEngine
 
 		public T AddComponent<T>() where T : Component, new()
 		{
-			return (T)Add(new T());
+			T c = (T)RuntimeHelpers.GetUninitializedObject(typeof(T));
+			PlayerLoop.Construct(c);
+			return (T)Add(c);
 		}
 
 		Component Add(Component c)

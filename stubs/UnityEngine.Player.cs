@@ -10,8 +10,15 @@ namespace UnityEngine
 {
 	public static class Screen
 	{
-		public static int width { get; set; } = 480;
-		public static int height { get; set; } = 320;
+		static int w = 480, h = 320;
+		public static int width { get { Ask("width"); return w; } set { w = value; } }
+		public static int height { get { Ask("height"); return h; } set { h = value; } }
+
+		// As in Unity, a script's constructor may not ask for the screen size.
+		static void Ask(string name)
+		{
+			if (PlayerLoop.constructing) throw new InvalidOperationException("Screen." + name + " is not allowed in a MonoBehaviour constructor; use Awake or Start");
+		}
 	}
 
 	public static class Time
@@ -137,6 +144,17 @@ namespace UnityEngine
 					mb.started = true;
 					Call(mb, message);
 				}
+		}
+
+		// Runs a component's constructor as Unity does: an exception is printed and the component
+		// keeps what the constructor had set before it.
+		internal static bool constructing;
+		internal static void Construct(Component c)
+		{
+			constructing = true;
+			try { c.GetType().GetConstructor(Type.EmptyTypes).Invoke(c, null); }
+			catch (TargetInvocationException e) { Report(e.InnerException, c, "constructor"); }
+			finally { constructing = false; }
 		}
 
 		internal static void Remove(GameObject go)
