@@ -176,7 +176,7 @@ public virtual void On_TouchUp(Gesture gesture){
 		{
 			// Once launched, further touches are ignored until theTurn() clears launched for the
 			// next seat.
-			if (launched == false)
+			if (launched == false && Goto != null)
 			{	
 				//the piece goes toward the direction the raycast was pointed and to the power of the timer (time playing)
 				Vector3 direction = Goto.transform.position - this.transform.position;
@@ -264,16 +264,24 @@ public virtual void On_TouchCancel(Gesture gesture){
 	//the direction and the distance is calculated, the time is calculated also.
 	if (playerIsPlaying == true)
 		{
-			if (launched == false)
+			if (launched == false && Goto != null)
 			{	
 				//the piece goes toward the direction the raycast was pointed and to the power of the timer (time playing)
 				Vector3 direction = Goto.transform.position - this.transform.position;
 				direction = direction.normalized;
 				 // Here power comes from the screen distance between touch start and last
-				 // touch-down, in pixels, not from the board distance to the marker. This path has
-				 // no cap at 200.
+				 // touch-down, in pixels, not from the board distance to the marker. It has the same
+				 // cap at 200; no swipe in no time gives no power.
 				 float distance = Vector2.Distance(endTouch, startTouch);
 				 force = distance / timer * ratio;
+				if (force > 200)
+				{
+					force = 200;
+				}
+				if (float.IsNaN(force))
+				{
+					force = 0;
+				}
 				Vector3 vF = direction * force;
 				float angle = 0;
 				//velocity in specific direction
@@ -564,9 +572,8 @@ public virtual void theTurn(){
 				foreach(GameObject obj in pieces){	
 				//reference for every single pieces
 	     			Quaternion rotation = obj.transform.rotation;
-	     			// Writes the y component of each piece's rotation quaternion directly for each
-	     			// seat: 0, -90, -180 or 90.
-	     			rotation.y = 0;
+	     			// Turns each piece to the seat's yaw: 0, -90, -180 or 90.
+	     			rotation = Quaternion.Euler(0, 0, 0);
 	     			obj.transform.rotation = rotation;	
 	 			}
 	 			//going around the array
@@ -602,7 +609,7 @@ public virtual void theTurn(){
 					foreach(GameObject obj in pieces){	
 				//reference for every single pieces
 	     				Quaternion rotation = obj.transform.rotation;
-	     				rotation.y = -90;
+	     				rotation = Quaternion.Euler(0, -90, 0);
 	     				obj.transform.rotation = rotation;
 	 				}
 	 				//going around the array
@@ -630,7 +637,7 @@ public virtual void theTurn(){
 				foreach(GameObject obj in pieces){	
 				//reference for every single pieces
 	     			Quaternion rotation = obj.transform.rotation;
-	     			rotation.y = -180;
+	     			rotation = Quaternion.Euler(0, -180, 0);
 	     			obj.transform.rotation = rotation;
 	 			}
 	 			//going around the array
@@ -666,7 +673,7 @@ public virtual void theTurn(){
 				foreach(GameObject obj in pieces){	
 				//reference for every single pieces
 	     			Quaternion rotation = obj.transform.rotation;
-	     			rotation.y = 90;
+	     			rotation = Quaternion.Euler(0, 90, 0);
 	     			obj.transform.rotation = rotation;
 	     			//rotating the pieces toward the other hole
 	 			}
@@ -702,7 +709,7 @@ public virtual void theTurn(){
 				foreach(GameObject obj in pieces){	
 				//reference for every single pieces
 	     			Quaternion rotation = obj.transform.rotation;
-	     			rotation.y = 0;
+	     			rotation = Quaternion.Euler(0, 0, 0);
 	     			obj.transform.rotation = rotation;	
 	 			}
 	 			//going around the array
@@ -730,7 +737,7 @@ public virtual void theTurn(){
 				foreach(GameObject obj in pieces){	
 				//reference for every single pieces
 	     			Quaternion rotation = obj.transform.rotation;
-	     			rotation.y = -180;
+	     			rotation = Quaternion.Euler(0, -180, 0);
 	     			obj.transform.rotation = rotation;
 	 			}
 	 			//going around the array

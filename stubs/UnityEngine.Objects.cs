@@ -22,6 +22,13 @@ namespace UnityEngine
 		}
 
 		public override string ToString() { return name; }
+
+		// As in Unity, a destroyed GameObject equals null.
+		static bool Dead(Object o) { return ReferenceEquals(o, null) || o is GameObject go && go.destroyed; }
+		public static bool operator ==(Object a, Object b) { return Dead(a) || Dead(b) ? Dead(a) && Dead(b) : ReferenceEquals(a, b); }
+		public static bool operator !=(Object a, Object b) { return !(a == b); }
+		public override bool Equals(object o) { return base.Equals(o); }
+		public override int GetHashCode() { return base.GetHashCode(); }
 	}
 
 	// A prefab is a GameObject kept out of the scene: never found, never updated.

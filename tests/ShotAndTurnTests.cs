@@ -32,14 +32,30 @@ namespace GameTests
 			Assert.Equal(200, Body.velocity.magnitude, 3);
 		}
 
+		// A touch that put no marker on the board, in this turn or since the markers were cleared.
 		[Fact]
-		public void CancelledTouchShootsWithSwipeLengthUncapped()
+		public void ReleaseWithoutAMarkerShootsNothing()
+		{
+			EasyTouchDice dice = Game(4, 4);
+			Assert.DoesNotContain("Exception", Output(() => Run("touch 240 318", "up")));
+			Assert.True(!dice.launched && dice.lastturn == 1);
+			Run("touch 240 200", "frames 29", "up");
+			for (int i = 0; i < 300 && dice.turn == 1; i++) Run("frames 1");
+			Run("touch 240 318", "up");
+			Assert.True(dice.turn == 2 && !dice.launched);
+		}
+
+		[Fact]
+		public void CancelledTouchShootsWithSwipeLengthCappedAt200()
 		{
 			EasyTouchDice dice = Game();
-			Run("touch 240 200", "move 240 260", "cancel");
+			Run("touch 240 200", "move 240 210", "frames 29", "cancel");
 			Assert.True(dice.launched);
-			Assert.Equal(60 / dice.timer * 2, dice.force, 2);
-			Assert.True(dice.force > 200);
+			Assert.Equal(10 / dice.timer * 2, dice.force, 2);
+			dice = Game();
+			Run("touch 240 200", "move 240 260", "cancel");
+			Assert.Equal(200, dice.force);
+			Assert.Equal(200, Body.velocity.magnitude, 3);
 		}
 
 		[Fact]
@@ -165,6 +181,17 @@ namespace GameTests
 			Assert.True(dice.launched);
 			Assert.Equal(4, dice.theHole);
 			Assert.True(Body.velocity.x > 0 && Body.velocity.z < 0);
+		}
+
+		[Fact]
+		public void AISeatTurnsThePiecesToItsYaw()
+		{
+			EasyTouchDice dice = Game(4, 1);
+			dice.launched = true;
+			Run("frames 1");
+			Assert.Equal(2, dice.turn);
+			foreach (GameObject piece in GameObject.FindGameObjectsWithTag("Pieces"))
+				Near(Obj("pos2").transform.forward, piece.transform.forward);
 		}
 
 		[Fact]
