@@ -67,9 +67,8 @@ using UnityEngine;
 		
 		sliderminx = Screen.width*85/100;
 		slidermaxx = Screen.width;
-		// The slider's y bounds come from Screen.width, not Screen.height.
-		sliderminy = Screen.width*1/6 ;
-		slidermaxy = Screen.width*4/6 ;
+		sliderminy = Screen.height*1/6 ;
+		slidermaxy = Screen.height*4/6 ;
 		
 		
 }

@@ -24,9 +24,8 @@ public class ShotTrajectory : MonoBehaviour
     // Update is called once per frame
     public void Update()
     {
-        // Divides by the fixed step even though Update runs once per frame, so the value is a
-        // per-frame velocity change scaled by the physics rate.
-        acceleration = (rigidbody.velocity - lastVelocity) / Time.fixedDeltaTime;
+        // The velocity change since the last frame over that frame's time.
+        acceleration = (rigidbody.velocity - lastVelocity) / Time.deltaTime;
         lastVelocity = rigidbody.velocity;
         float num = Mathf.Sqrt(acceleration.x * acceleration.x + acceleration.z * acceleration.z);
         // Pressing G places a pointofhit marker at a point computed beside this object from the

@@ -67,10 +67,9 @@ using UnityEngine;
 		// Up swipe
 		 if(gesture.swipe == EasyTouch.SwipeType.Up)
 		 {
-			// This only checks the height before the step, so one large swipe can overshoot 3
-			// until the next swipe.
+			// The step itself is clamped too, so one large swipe stops at 3.
 			if(((SmoothFollow)cam.GetComponent(typeof(SmoothFollow))).height > 3) // Is there a limit before the player get behind the collider ?
-			((SmoothFollow)cam.GetComponent(typeof(SmoothFollow))).height = ((SmoothFollow)cam.GetComponent(typeof(SmoothFollow))).height - (gesture.deltaPosition.y*zoom) ;
+			((SmoothFollow)cam.GetComponent(typeof(SmoothFollow))).height = Mathf.Max(3, ((SmoothFollow)cam.GetComponent(typeof(SmoothFollow))).height - (gesture.deltaPosition.y*zoom)) ;
 			else
 				((SmoothFollow)cam.GetComponent(typeof(SmoothFollow))).height = 3 ;
 		 }
@@ -78,9 +77,9 @@ using UnityEngine;
 		 // Down swipe
 		  if(gesture.swipe == EasyTouch.SwipeType.Down)
 		 {
-			// Likewise only checked before the step, so a swipe can take the height past 40.
+			// Likewise clamped, so a swipe stops at 40.
 			if(((SmoothFollow)cam.GetComponent(typeof(SmoothFollow))).height < 40) // Is there a limit before the Camera cut the board and see outside the game ?
-			((SmoothFollow)cam.GetComponent(typeof(SmoothFollow))).height = ((SmoothFollow)cam.GetComponent(typeof(SmoothFollow))).height - (gesture.deltaPosition.y*zoom) ;
+			((SmoothFollow)cam.GetComponent(typeof(SmoothFollow))).height = Mathf.Min(40, ((SmoothFollow)cam.GetComponent(typeof(SmoothFollow))).height - (gesture.deltaPosition.y*zoom)) ;
 			else
 				((SmoothFollow)cam.GetComponent(typeof(SmoothFollow))).height = 40 ;
 		 }

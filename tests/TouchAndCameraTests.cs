@@ -139,7 +139,7 @@ namespace GameTests
 			Assert.Contains("Touch ins(240.0, 150.0)", Output(() => Run("touch 240 150")));
 			Run("move 230 150", "move 200 150", "move 200 100", "up");
 			Assert.Equal(-6, Yaw(Obj("Dice").transform), 3);
-			Assert.Equal(58.5f, Follow.height, 3);
+			Assert.Equal(40, Follow.height, 3);
 			Run("touch 240 150", "move 240 140", "move 240 400", "move 240 410", "up", "frames 1", "touch Sphere", "move 290 220", "move 300 220");
 			Assert.Equal(3, Follow.height, 3);
 			Near(new Vector3(300, 220, 10), Camera.main.WorldToScreenPoint(Obj("Sphere").transform.position));
