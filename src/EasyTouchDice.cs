@@ -571,9 +571,8 @@ public virtual void theTurn(){
 				pieces = GameObject.FindGameObjectsWithTag("Pieces") as GameObject[];
 				foreach(GameObject obj in pieces){	
 				//reference for every single pieces
-	     			Quaternion rotation = obj.transform.rotation;
 	     			// Turns each piece to the seat's yaw: 0, -90, -180 or 90.
-	     			rotation = Quaternion.Euler(0, 0, 0);
+	     			Quaternion rotation = Quaternion.Euler(0, 0, 0);
 	     			obj.transform.rotation = rotation;	
 	 			}
 	 			//going around the array
@@ -608,8 +607,7 @@ public virtual void theTurn(){
 					pieces = GameObject.FindGameObjectsWithTag("Pieces") as GameObject[];
 					foreach(GameObject obj in pieces){	
 				//reference for every single pieces
-	     				Quaternion rotation = obj.transform.rotation;
-	     				rotation = Quaternion.Euler(0, -90, 0);
+	     				Quaternion rotation = Quaternion.Euler(0, -90, 0);
 	     				obj.transform.rotation = rotation;
 	 				}
 	 				//going around the array
@@ -636,8 +634,7 @@ public virtual void theTurn(){
 				pieces = GameObject.FindGameObjectsWithTag("Pieces") as GameObject[];
 				foreach(GameObject obj in pieces){	
 				//reference for every single pieces
-	     			Quaternion rotation = obj.transform.rotation;
-	     			rotation = Quaternion.Euler(0, -180, 0);
+	     			Quaternion rotation = Quaternion.Euler(0, -180, 0);
 	     			obj.transform.rotation = rotation;
 	 			}
 	 			//going around the array
@@ -672,8 +669,7 @@ public virtual void theTurn(){
 				pieces = GameObject.FindGameObjectsWithTag("Pieces") as GameObject[];
 				foreach(GameObject obj in pieces){	
 				//reference for every single pieces
-	     			Quaternion rotation = obj.transform.rotation;
-	     			rotation = Quaternion.Euler(0, 90, 0);
+	     			Quaternion rotation = Quaternion.Euler(0, 90, 0);
 	     			obj.transform.rotation = rotation;
 	     			//rotating the pieces toward the other hole
 	 			}
@@ -708,8 +704,7 @@ public virtual void theTurn(){
 				pieces = GameObject.FindGameObjectsWithTag("Pieces") as GameObject[];
 				foreach(GameObject obj in pieces){	
 				//reference for every single pieces
-	     			Quaternion rotation = obj.transform.rotation;
-	     			rotation = Quaternion.Euler(0, 0, 0);
+	     			Quaternion rotation = Quaternion.Euler(0, 0, 0);
 	     			obj.transform.rotation = rotation;	
 	 			}
 	 			//going around the array
@@ -736,8 +731,7 @@ public virtual void theTurn(){
 				pieces = GameObject.FindGameObjectsWithTag("Pieces") as GameObject[];
 				foreach(GameObject obj in pieces){	
 				//reference for every single pieces
-	     			Quaternion rotation = obj.transform.rotation;
-	     			rotation = Quaternion.Euler(0, -180, 0);
+	     			Quaternion rotation = Quaternion.Euler(0, -180, 0);
 	     			obj.transform.rotation = rotation;
 	 			}
 	 			//going around the array
