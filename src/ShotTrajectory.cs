@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -27,46 +26,43 @@ public class ShotTrajectory : MonoBehaviour
         // The velocity change since the last frame over that frame's time.
         acceleration = (rigidbody.velocity - lastVelocity) / Time.deltaTime;
         lastVelocity = rigidbody.velocity;
-        float num = Mathf.Sqrt(acceleration.x * acceleration.x + acceleration.z * acceleration.z);
         // Pressing G places a pointofhit marker at a point computed beside this object from the
         // angles of the hole as seen from the piece and from the dice.
         if (Input.GetKeyDown("g"))
         {
             distance = Vector3.Distance(transform.position, hole.transform.position);
-            Vector3 from = hole.transform.position - transform.position;
-            Vector3 vector = hole.transform.position - dice.transform.position;
-            float num2 = Vector3.Angle(from, Vector3.left);
-            float num3 = Vector3.Angle(vector, Vector3.left);
-            print(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("The Angle : ", num2), ",\tDice:"), num3));
-            // 0.01745329 converts degrees to radians. The marker starts 1.65 units from the piece
-            // along the piece-to-hole angle, and the x offset is mirrored when the dice angle is
-            // the smaller one.
-            float num4 = Mathf.Sin(num2 * 0.01745329f) * 1.65f;
-            float num5 = Mathf.Cos(num2 * 0.01745329f) * 1.65f;
-            if (num3 < num2)
+            Vector3 direction = hole.transform.position - transform.position;
+            Vector3 holetodice = hole.transform.position - dice.transform.position;
+            float angle = Vector3.Angle(direction, Vector3.left);
+            float holeAngle = Vector3.Angle(holetodice, Vector3.left);
+            print("The Angle : " + angle + ",\tDice:" + holeAngle);
+            // The marker starts 1.65 units from the piece along the piece-to-hole angle, and the x
+            // offset is mirrored when the dice angle is the smaller one.
+            float Ox = Mathf.Sin(angle * Mathf.Deg2Rad) * 1.65f;
+            float Oy = Mathf.Cos(angle * Mathf.Deg2Rad) * 1.65f;
+            if (holeAngle < angle)
             {
-                num4 = 0f - num4;
+                Ox = -Ox;
             }
-            Vector3 vector2 = default(Vector3);
-            vector2.y = 0.1599993f;
-            vector2.x = transform.position.x + num4;
-            vector2.z = transform.position.z - num5;
-            Vector3 from2 = vector2 - dice.transform.position;
-            float num6 = Vector3.Angle(from2, Vector3.left);
-            print(num6);
+            Vector3 DicePoint;
+            DicePoint.y = 0.1599993f;
+            DicePoint.x = transform.position.x + Ox;
+            DicePoint.z = transform.position.z - Oy;
+            Vector3 diceDirection = DicePoint - dice.transform.position;
+            float angleDice = Vector3.Angle(diceDirection, Vector3.left);
+            print(angleDice);
             // A second offset of 2.5 units follows the angle of the dice to the first point, with
             // the same mirroring.
-            float num7 = Mathf.Cos(num6 * 0.01745329f) * 2.5f;
-            float num8 = Mathf.Sin(num6 * 0.01745329f) * 2.5f;
-            if (num3 < num2)
+            float Dox = Mathf.Cos(angleDice * Mathf.Deg2Rad) * 2.5f;
+            float Doy = Mathf.Sin(angleDice * Mathf.Deg2Rad) * 2.5f;
+            if (holeAngle < angle)
             {
-                num7 = 0f - num7;
+                Dox = -Dox;
             }
-            print(RuntimeServices.op_Addition(RuntimeServices.op_Addition(num7, ","), num8));
-            vector2.x += num7;
-            vector2.z -= num8;
-            GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(pointofhit, vector2, transform.rotation);
-            float num9 = Vector3.Distance(dice.transform.position, transform.position);
+            print(Dox + "," + Doy);
+            DicePoint.x += Dox;
+            DicePoint.z -= Doy;
+            Instantiate(pointofhit, DicePoint, transform.rotation);
         }
     }
 
