@@ -36,16 +36,11 @@ public class collision_script : MonoBehaviour
 
     public Vectrosity.VectorLine myLine;
 
-    public Vector3[] linePoints;
+    public Vector3[] linePoints = new Vector3[3];
 
     public Vector3 directionx;
 
     public Texture2D frontTex;
-
-    public collision_script()
-    {
-        linePoints = new Vector3[3];
-    }
 
     /// <summary>
     /// Picks the nearer of the two holes for the current turn. Turn 2 aims at holes 2 and 3 with
@@ -54,43 +49,40 @@ public class collision_script : MonoBehaviour
     /// </summary>
     public void line_path_function()
     {
-        EasyTouchDice easyTouchDice = null;
-        easyTouchDice = (EasyTouchDice)dice.GetComponent(typeof(EasyTouchDice));
+        EasyTouchDice easyTouchDice = (EasyTouchDice)dice.GetComponent(typeof(EasyTouchDice));
         turn = easyTouchDice.turn;
         maxplayers = easyTouchDice.maxplayers;
-        float num = 0f;
-        float num2 = 0f;
-        float num3 = 0f;
+        float diff1 = 0f;
+        float diff2 = 0f;
         if (turn == 1)
         {
-            num2 = Vector3.Distance(transform.position, hole1.transform.position);
-            num3 = Vector3.Distance(transform.position, hole2.transform.position);
+            diff1 = Vector3.Distance(transform.position, hole1.transform.position);
+            diff2 = Vector3.Distance(transform.position, hole2.transform.position);
         }
         if (turn == 2 && maxplayers == 4)
         {
-            num2 = Vector3.Distance(transform.position, hole2.transform.position);
-            num3 = Vector3.Distance(transform.position, hole3.transform.position);
+            diff1 = Vector3.Distance(transform.position, hole2.transform.position);
+            diff2 = Vector3.Distance(transform.position, hole3.transform.position);
         }
         else if (turn == 2)
         {
-            num2 = Vector3.Distance(transform.position, hole3.transform.position);
-            num3 = Vector3.Distance(transform.position, hole4.transform.position);
+            diff1 = Vector3.Distance(transform.position, hole3.transform.position);
+            diff2 = Vector3.Distance(transform.position, hole4.transform.position);
         }
         if (turn == 3)
         {
-            num2 = Vector3.Distance(transform.position, hole3.transform.position);
-            num3 = Vector3.Distance(transform.position, hole4.transform.position);
+            diff1 = Vector3.Distance(transform.position, hole3.transform.position);
+            diff2 = Vector3.Distance(transform.position, hole4.transform.position);
         }
         if (turn == 4)
         {
-            num2 = Vector3.Distance(transform.position, hole4.transform.position);
-            num3 = Vector3.Distance(transform.position, hole1.transform.position);
+            diff1 = Vector3.Distance(transform.position, hole4.transform.position);
+            diff2 = Vector3.Distance(transform.position, hole1.transform.position);
         }
         // Inside this branch a turn of 1 first picks hole 1 and then falls into the trailing else,
         // which picks hole 1 again.
-        if (num2 < num3)
+        if (diff1 < diff2)
         {
-            num = num2;
             if (turn == 1)
             {
                 hole = hole1;
@@ -125,9 +117,8 @@ public class collision_script : MonoBehaviour
                 theHole = 1;
             }
         }
-        else if (num2 > num3)
+        else if (diff1 > diff2)
         {
-            num = num3;
             if (turn == 1)
             {
                 hole = hole1;
@@ -178,16 +169,11 @@ public class collision_script : MonoBehaviour
     /// </summary>
     public void On_TouchStart(Gesture gesture)
     {
-        GameObject[] array = GameObject.FindGameObjectsWithTag("Pieces");
-        GameObject[] array2 = array;
-        int i = 0;
-        for (int num = ((Array)array2).Length; i < num; i++)
+        GameObject[] pieces = GameObject.FindGameObjectsWithTag("Pieces");
+        foreach (GameObject piece in pieces)
         {
-            GameObject gameObject = null;
-            collision_script collision_script = null;
-            gameObject = array2[i];
-            collision_script = (collision_script)gameObject.GetComponent(typeof(collision_script));
-            collision_script.drawit = false;
+            collision_script pieceScript = (collision_script)piece.GetComponent(typeof(collision_script));
+            pieceScript.drawit = false;
         }
         drawit = true;
     }
@@ -200,14 +186,14 @@ public class collision_script : MonoBehaviour
         hole4 = GameObject.Find("Hole 4");
         dice = GameObject.FindGameObjectWithTag("dice");
         line_path_function();
-        // Replaces the three-point array built in the constructor with the two line ends the
+        // Replaces the three-point array of the field's initializer with the two line ends the
         // Update loop rewrites.
         linePoints = new Vector3[2]
         {
             direction + directionx,
             dice.transform.position
         };
-        myLine = new Vectrosity.VectorLine("MyLine", linePoints, Color.blue, (Material)null, 5f);
+        myLine = new Vectrosity.VectorLine("MyLine", linePoints, Color.blue, null, 5f);
     }
 
     public void destroyLine()
@@ -217,8 +203,7 @@ public class collision_script : MonoBehaviour
 
     public void Update()
     {
-        bool flag = true;
-        if (drawit == flag)
+        if (drawit)
         {
             line_path_function();
             myLine.points3[0] = dice.transform.position;
@@ -257,17 +242,15 @@ public class collision_script : MonoBehaviour
             speed = gameObject.rigidbody.velocity * 0.5f;
             if (collision.gameObject.name == "Side1" || collision.gameObject.name == "Side3")
             {
-                float x = 0f - speed.x;
                 Vector3 velocity = gameObject.rigidbody.velocity;
-                velocity.x = x;
+                velocity.x = -speed.x;
                 gameObject.rigidbody.velocity = velocity;
             }
             if (collision.gameObject.name == "Side2" || collision.gameObject.name == "Side4")
             {
-                float z2 = 0f - speed.z;
-                Vector3 velocity2 = gameObject.rigidbody.velocity;
-                velocity2.z = z2;
-                gameObject.rigidbody.velocity = velocity2;
+                Vector3 velocity = gameObject.rigidbody.velocity;
+                velocity.z = -speed.z;
+                gameObject.rigidbody.velocity = velocity;
             }
         }
     }
@@ -279,7 +262,7 @@ public class collision_script : MonoBehaviour
     /// </summary>
     public void OnTriggerStay(Collider collision)
     {
-        if (!(collision.gameObject.tag == "board"))
+        if (collision.gameObject.tag != "board")
         {
             return;
         }
@@ -289,13 +272,11 @@ public class collision_script : MonoBehaviour
             {
                 return;
             }
-            float x = (0f - gameObject.rigidbody.velocity.x) * 0.5f;
             Vector3 velocity = gameObject.rigidbody.velocity;
-            velocity.x = x;
+            velocity.x = -velocity.x * 0.5f;
             gameObject.rigidbody.velocity = velocity;
-            float x2 = gameObject.transform.position.x - 0.01f;
             Vector3 position = gameObject.transform.position;
-            position.x = x2;
+            position.x -= 0.01f;
             gameObject.transform.position = position;
         }
         else if (collision.gameObject.name == "Side2")
@@ -304,14 +285,12 @@ public class collision_script : MonoBehaviour
             {
                 return;
             }
-            float z3 = (0f - gameObject.rigidbody.velocity.z) * 0.5f;
-            Vector3 velocity2 = gameObject.rigidbody.velocity;
-            velocity2.z = z3;
-            gameObject.rigidbody.velocity = velocity2;
-            float z4 = gameObject.transform.position.z - 0.01f;
-            Vector3 position2 = gameObject.transform.position;
-            position2.z = z4;
-            gameObject.transform.position = position2;
+            Vector3 velocity = gameObject.rigidbody.velocity;
+            velocity.z = -velocity.z * 0.5f;
+            gameObject.rigidbody.velocity = velocity;
+            Vector3 position = gameObject.transform.position;
+            position.z -= 0.01f;
+            gameObject.transform.position = position;
         }
         else if (collision.gameObject.name == "Side3")
         {
@@ -319,25 +298,21 @@ public class collision_script : MonoBehaviour
             {
                 return;
             }
-            float x5 = (0f - gameObject.rigidbody.velocity.x) * 0.5f;
-            Vector3 velocity3 = gameObject.rigidbody.velocity;
-            velocity3.x = x5;
-            gameObject.rigidbody.velocity = velocity3;
-            float x6 = gameObject.transform.position.x + 0.01f;
-            Vector3 position3 = gameObject.transform.position;
-            position3.x = x6;
-            gameObject.transform.position = position3;
+            Vector3 velocity = gameObject.rigidbody.velocity;
+            velocity.x = -velocity.x * 0.5f;
+            gameObject.rigidbody.velocity = velocity;
+            Vector3 position = gameObject.transform.position;
+            position.x += 0.01f;
+            gameObject.transform.position = position;
         }
         else if (collision.gameObject.name == "Side4" && gameObject.rigidbody.velocity.z < 0f)
         {
-            float z7 = (0f - gameObject.rigidbody.velocity.z) * 0.5f;
-            Vector3 velocity4 = gameObject.rigidbody.velocity;
-            velocity4.z = z7;
-            gameObject.rigidbody.velocity = velocity4;
-            float z8 = gameObject.transform.position.z + 0.01f;
-            Vector3 position4 = gameObject.transform.position;
-            position4.z = z8;
-            gameObject.transform.position = position4;
+            Vector3 velocity = gameObject.rigidbody.velocity;
+            velocity.z = -velocity.z * 0.5f;
+            gameObject.rigidbody.velocity = velocity;
+            Vector3 position = gameObject.transform.position;
+            position.z += 0.01f;
+            gameObject.transform.position = position;
         }
     }
 
@@ -347,17 +322,14 @@ public class collision_script : MonoBehaviour
     /// </summary>
     public void OnCollisionStay(Collision collision)
     {
-        bool flag = true;
         if (collision.gameObject.tag == "dice")
         {
             timer += Time.deltaTime;
-            EasyTouchDice easyTouchDice = null;
-            easyTouchDice = (EasyTouchDice)collision.gameObject.GetComponent(typeof(EasyTouchDice));
-            if (easyTouchDice.launched == flag && !(timer <= 1f))
+            EasyTouchDice easyTouchDice = (EasyTouchDice)collision.gameObject.GetComponent(typeof(EasyTouchDice));
+            if (easyTouchDice.launched && timer > 1f)
             {
-                float x = gameObject.transform.position.x + 0.4f;
                 Vector3 position = gameObject.transform.position;
-                position.x = x;
+                position.x += 0.4f;
                 gameObject.transform.position = position;
                 print("staaaaaaaaaaaaaaaaaaaaaaaaaaay");
             }
