@@ -14,12 +14,10 @@ public class shootButton : MonoBehaviour
 
     public void OnClick()
     {
-        float num = 0f;
         slider = (UISlider)sliderGameObject.GetComponent(typeof(UISlider));
         // The slider value in 0..1 maps to a shot power of 0..150.
-        num = slider.sliderValue * 150f;
-        EasyTouchDice easyTouchDice = null;
-        easyTouchDice = (EasyTouchDice)dice.GetComponent(typeof(EasyTouchDice));
-        easyTouchDice.button_shoot(num);
+        float power = slider.sliderValue * 150f;
+        EasyTouchDice easyTouchDice = (EasyTouchDice)dice.GetComponent(typeof(EasyTouchDice));
+        easyTouchDice.button_shoot(power);
     }
 }

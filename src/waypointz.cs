@@ -10,18 +10,11 @@ public class waypointz : MonoBehaviour
 
     public GameObject dice;
 
-    public int speed;
+    public int speed = 5;
 
-    public int rotationSpeed;
+    public int rotationSpeed = 2;
 
-    public double accuracy;
-
-    public waypointz()
-    {
-        speed = 5;
-        rotationSpeed = 2;
-        accuracy = 5.0;
-    }
+    public double accuracy = 5.0;
 
     /// <summary>
     /// Moves toward the current waypoint and advances within accuracy units. Passing the last
@@ -33,7 +26,7 @@ public class waypointz : MonoBehaviour
         {
             return;
         }
-        if ((double)Vector3.Distance(waypoints[currentWP].transform.position, transform.position) < accuracy)
+        if (Vector3.Distance(waypoints[currentWP].transform.position, transform.position) < accuracy)
         {
             currentWP++;
             if (currentWP >= waypoints.Length)
@@ -42,9 +35,9 @@ public class waypointz : MonoBehaviour
                 return;
             }
         }
-        Vector3 vector = waypoints[currentWP].transform.position - transform.position;
-        transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(vector), rotationSpeed * Time.deltaTime);
-        transform.Translate(0f, 0f, Time.deltaTime * (float)speed);
+        Vector3 direction = waypoints[currentWP].transform.position - transform.position;
+        transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(direction), rotationSpeed * Time.deltaTime);
+        transform.Translate(0f, 0f, Time.deltaTime * speed);
     }
 
     /// <summary>
@@ -53,12 +46,10 @@ public class waypointz : MonoBehaviour
     /// </summary>
     public void end()
     {
-        EasyTouchDice easyTouchDice = null;
-        easyTouchDice = (EasyTouchDice)dice.GetComponent(typeof(EasyTouchDice));
+        EasyTouchDice easyTouchDice = (EasyTouchDice)dice.GetComponent(typeof(EasyTouchDice));
         easyTouchDice.launched = true;
         easyTouchDice.again();
-        waypointz waypointz = null;
-        waypointz = (waypointz)dice.GetComponent(typeof(waypointz));
-        waypointz.enabled = false;
+        waypointz diceWaypoints = (waypointz)dice.GetComponent(typeof(waypointz));
+        diceWaypoints.enabled = false;
     }
 }
