@@ -86,13 +86,12 @@ public virtual void Start () {
 /// drawing.
 /// </summary>
 public virtual void Update () {
-bool temp = true;
-if (enableTimer == temp)
+if (enableTimer)
 		{
 			timer+= Time.deltaTime;
 		}	
 		//once a shot is launched, again() waits for all the pieces to stop and then passes the turn.
-if (launched == temp)
+if (launched)
 		{			
 			// Called every frame while a shot is in flight. It returns at once until every piece
 			// and the striker have a velocity of exactly zero.
@@ -107,7 +106,7 @@ if (this.gameObject.transform.position.x > 57 || this.gameObject.transform.posit
 			this.gameObject.rigidbody.constraints = RigidbodyConstraints.None;
 		}	
 
-		if (playerIsPlaying == temp)
+		if (playerIsPlaying)
 		{
 			//it is making the line follow the camera and shooting where the camera is looking.
 			myLine.points3[1] = this.gameObject.transform.position;
@@ -423,11 +422,9 @@ public virtual void button_shoot(float power){
 //when everything has stopped it clears the goto markers and moves on to the next turn
 public virtual void again(){
 	//it checks if all the pieces have stop and when they have stop starts nextTurn function.
-bool c = true;
-if (launched == c)
+if (launched)
 		{
-			GameObject[] pieces = null;
-			pieces = GameObject.FindGameObjectsWithTag("Pieces") as GameObject[];
+			GameObject[] pieces = GameObject.FindGameObjectsWithTag("Pieces");
 			foreach(GameObject obj in pieces){	
 			//reference for every single pieces
 	     		if (obj.rigidbody.velocity != Vector3.zero || this.rigidbody.velocity != Vector3.zero)
@@ -439,8 +436,7 @@ if (launched == c)
 	 		}
 	 		//going around the array
 			//deleting the goto prefab
-			GameObject[] gotoDestroy = null;
-			gotoDestroy = GameObject.FindGameObjectsWithTag("Goto") as GameObject[];
+			GameObject[] gotoDestroy = GameObject.FindGameObjectsWithTag("Goto");
 			foreach(GameObject item in gotoDestroy){			
 	 		//going around the array
 			Destroy(item);
@@ -452,18 +448,13 @@ if (launched == c)
 
 //next turn shows the winner when no pieces are left, otherwise passes the turn and brings back the red and black pieces when due.
 public virtual void nextTurn(){
-	bool temp = true;
-	
-	UILabel label = null;
-	label = winning.GetComponent(typeof(UILabel)) as UILabel;
+	UILabel label = winning.GetComponent(typeof(UILabel)) as UILabel;
 	//it stops drawing for every piece.
 
-	GameObject[] pieces = null;
-	pieces = GameObject.FindGameObjectsWithTag("Pieces") as GameObject[];
+	GameObject[] pieces = GameObject.FindGameObjectsWithTag("Pieces");
 	//reference for every single pieces
 	foreach(GameObject obj in pieces){
-	     		collision_script checkob = null;
-	     		checkob = obj.GetComponent(typeof(collision_script)) as collision_script;
+	     		collision_script checkob = obj.GetComponent(typeof(collision_script)) as collision_script;
 	     		// Turns off drawing on every piece before the turn changes, so nothing drawn for
 	     		// the last shot carries over.
 	     		checkob.drawit = false;
@@ -471,8 +462,7 @@ public virtual void nextTurn(){
 	 		//going around the array
 	 if (pieces.Length == 0)
 	 	{
-	 		Points script = null;
-			script = scriptHole.GetComponent(typeof(Points)) as Points;
+	 		Points script = scriptHole.GetComponent(typeof(Points)) as Points;
 	 		// The comparisons are strict, so ties fall to later players. For example, with score1
 	 		// = score2 = 5 and the others 0, P1 fails its test and P2 wins. If all four are equal,
 	 		// P4 wins.
@@ -501,11 +491,10 @@ public virtual void nextTurn(){
 	 	{
 	 		//just making sure the velocity is zero so the player can play again
 	 	this.rigidbody.velocity = Vector3.zero;
-	 	Points scx = null;
-		scx = hole.GetComponent(typeof(Points)) as Points;
+	 	Points scx = hole.GetComponent(typeof(Points)) as Points;
 		
 		//IF FOUL RESTORE THE OTHER TURN
-		if (scx.foul == temp)
+		if (scx.foul)
 			{
 				turn = lastturn;
 				scx.foul = false;
@@ -521,7 +510,7 @@ public virtual void nextTurn(){
 	 	}
 	 	
 	 	//red ball comes back when it is no longer the turn it went in.
-	 	 if (scx.Redin == temp && scx.redTurn != turn)
+	 	 if (scx.Redin && scx.redTurn != turn)
 	 	{
 	 		// The red drops in from height 20 at a fixed point near the centre and is renamed
 	 		// "thered" so other code finds it by name.
@@ -531,7 +520,7 @@ public virtual void nextTurn(){
 	 		scx.Redin = false;	
 	 	}	 
 			//blackball when can
-	 	if (scx.blackinst==temp)
+	 	if (scx.blackinst)
 	 	{
 	 		// The black drops in at the same spot used for the striker reset.
 	 		GameObject Black = Instantiate (black, new Vector3(0.5493117f, 20, 0.2241106f), Quaternion.identity) as GameObject;
@@ -550,7 +539,6 @@ public virtual void nextTurn(){
 /// control, and shows the slider and button only for human turns.
 /// </summary>
 public virtual void theTurn(){
-	bool temp1 = true;
 	//for 4 players
 	if (maxplayers == 4)
 		{
@@ -561,14 +549,13 @@ public virtual void theTurn(){
 				launched = false;
 				playerIsPlaying = true;
 				
-				rightArrow.guiTexture.enabled = temp1;
-				leftArrow.guiTexture.enabled = temp1;
+				rightArrow.guiTexture.enabled = true;
+				leftArrow.guiTexture.enabled = true;
 				
 				this.transform.position = pos1.transform.position;
 				this.transform.rotation = pos1.transform.rotation;	
 						
-				GameObject[] pieces = null;
-				pieces = GameObject.FindGameObjectsWithTag("Pieces") as GameObject[];
+				GameObject[] pieces = GameObject.FindGameObjectsWithTag("Pieces");
 				foreach(GameObject obj in pieces){	
 				//reference for every single pieces
 	     			// Turns each piece to the seat's yaw: 0, -90, -180 or 90.
@@ -588,11 +575,11 @@ public virtual void theTurn(){
 				// launched is cleared before AI() starts, and AI() sets it again after its shot.
 				launched = false;
 				//if human play
-				if (player2ishuman == temp1)
+				if (player2ishuman)
 				{
 					playerIsPlaying = true;
-					rightArrow.guiTexture.enabled = temp1;
-					leftArrow.guiTexture.enabled = temp1;
+					rightArrow.guiTexture.enabled = true;
+					leftArrow.guiTexture.enabled = true;
 				}
 				else	//if AI
 				{
@@ -603,8 +590,7 @@ public virtual void theTurn(){
 				
 				if (player2ishuman == false)
 				{
-					GameObject[] pieces = null;
-					pieces = GameObject.FindGameObjectsWithTag("Pieces") as GameObject[];
+					GameObject[] pieces = GameObject.FindGameObjectsWithTag("Pieces");
 					foreach(GameObject obj in pieces){	
 				//reference for every single pieces
 	     				Quaternion rotation = Quaternion.Euler(0, -90, 0);
@@ -630,8 +616,7 @@ public virtual void theTurn(){
 					rightArrow.guiTexture.enabled = false;
 					leftArrow.guiTexture.enabled = false;
 					
-				GameObject[] pieces = null;
-				pieces = GameObject.FindGameObjectsWithTag("Pieces") as GameObject[];
+				GameObject[] pieces = GameObject.FindGameObjectsWithTag("Pieces");
 				foreach(GameObject obj in pieces){	
 				//reference for every single pieces
 	     			Quaternion rotation = Quaternion.Euler(0, -180, 0);
@@ -641,11 +626,11 @@ public virtual void theTurn(){
 					
 					StartCoroutine(AI());
 				}
-				else if (player3ishuman == temp1)
+				else if (player3ishuman)
 				{
 					playerIsPlaying = true;
-					rightArrow.guiTexture.enabled = temp1;
-					leftArrow.guiTexture.enabled = temp1;
+					rightArrow.guiTexture.enabled = true;
+					leftArrow.guiTexture.enabled = true;
 				}
 				
 				
@@ -665,8 +650,7 @@ public virtual void theTurn(){
 					rightArrow.guiTexture.enabled = false;
 					leftArrow.guiTexture.enabled = false;
 					
-						GameObject[] pieces = null;
-				pieces = GameObject.FindGameObjectsWithTag("Pieces") as GameObject[];
+						GameObject[] pieces = GameObject.FindGameObjectsWithTag("Pieces");
 				foreach(GameObject obj in pieces){	
 				//reference for every single pieces
 	     			Quaternion rotation = Quaternion.Euler(0, 90, 0);
@@ -676,11 +660,11 @@ public virtual void theTurn(){
 					
 					StartCoroutine(AI());
 				}
-				else if (player4ishuman == temp1)
+				else if (player4ishuman)
 				{
 					playerIsPlaying = true;
-					rightArrow.guiTexture.enabled = temp1;
-					leftArrow.guiTexture.enabled = temp1;
+					rightArrow.guiTexture.enabled = true;
+					leftArrow.guiTexture.enabled = true;
 				}
 			}
 			
@@ -694,14 +678,13 @@ public virtual void theTurn(){
 			launched = false;
 			playerIsPlaying = true;
 			
-			rightArrow.guiTexture.enabled = temp1;
-			leftArrow.guiTexture.enabled = temp1;
+			rightArrow.guiTexture.enabled = true;
+			leftArrow.guiTexture.enabled = true;
 				
 			this.transform.position = pos1.transform.position;
 			this.transform.rotation = pos1.transform.rotation;
 				
-				GameObject[] pieces = null;
-				pieces = GameObject.FindGameObjectsWithTag("Pieces") as GameObject[];
+				GameObject[] pieces = GameObject.FindGameObjectsWithTag("Pieces");
 				foreach(GameObject obj in pieces){	
 				//reference for every single pieces
 	     			Quaternion rotation = Quaternion.Euler(0, 0, 0);
@@ -727,8 +710,7 @@ public virtual void theTurn(){
 					rightArrow.guiTexture.enabled = false;
 					leftArrow.guiTexture.enabled = false;
 					
-					GameObject[] pieces = null;
-				pieces = GameObject.FindGameObjectsWithTag("Pieces") as GameObject[];
+					GameObject[] pieces = GameObject.FindGameObjectsWithTag("Pieces");
 				foreach(GameObject obj in pieces){	
 				//reference for every single pieces
 	     			Quaternion rotation = Quaternion.Euler(0, -180, 0);
@@ -738,11 +720,11 @@ public virtual void theTurn(){
 					
 					StartCoroutine(AI());
 				}
-				else if (player2ishuman == temp1)
+				else if (player2ishuman)
 				{
 					playerIsPlaying = true;
-					rightArrow.guiTexture.enabled = temp1;
-					leftArrow.guiTexture.enabled = temp1;
+					rightArrow.guiTexture.enabled = true;
+					leftArrow.guiTexture.enabled = true;
 				}
 			}	
 			
@@ -750,7 +732,7 @@ public virtual void theTurn(){
 		}
 	// Runs after the seat setup, so the slider and button follow the playerIsPlaying value just
 	// chosen.
-	if (playerIsPlaying == temp1)
+	if (playerIsPlaying)
 		{
 			//shows slider and shooting button for touchless games
 			slider.SetActiveRecursively(true);
@@ -785,7 +767,7 @@ public virtual IEnumerator AI(){
 		        GameObject closest = null;
 		        float distance = Mathf.Infinity;
 		        GameObject hole = null;
-		        targets = GameObject.FindGameObjectsWithTag("Pieces") as GameObject[];
+		        targets = GameObject.FindGameObjectsWithTag("Pieces");
 		        // Each piece is scored by the nearer of its two holes, and the piece with the
 		        // smallest score becomes closest. On turn 1 both distances stay 0.
 		        foreach (GameObject obj in targets)
