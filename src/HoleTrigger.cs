@@ -76,8 +76,7 @@ using UnityEngine;
  /// A double tap calls again() on the dice's EasyTouchDice component.
  /// </summary>
  void On_DoubleTap(Gesture gesture) {
-		EasyTouchDice other = null;
-		other = (EasyTouchDice)dice.GetComponent(typeof(EasyTouchDice));
+		EasyTouchDice other = (EasyTouchDice)dice.GetComponent(typeof(EasyTouchDice));
 		other.again();
 	}
  }

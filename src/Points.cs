@@ -43,11 +43,7 @@ using UnityEngine;
  /// </summary>
  void OnTriggerEnter(Collider collision){
 	 
-	 bool yes;
-	 yes=true;
-	
-	EasyTouchDice other = null;
-		other = (EasyTouchDice)dice.GetComponent(typeof(EasyTouchDice));
+	EasyTouchDice other = (EasyTouchDice)dice.GetComponent(typeof(EasyTouchDice));
 		
 		lastturn = other.lastturn;
 		
@@ -87,8 +83,7 @@ using UnityEngine;
 		 
 		 audio.Play () ;
 		 
-		EasyTouchDice other1 = null;
-		other1 = (EasyTouchDice)dice.GetComponent(typeof(EasyTouchDice));
+		EasyTouchDice other1 = (EasyTouchDice)dice.GetComponent(typeof(EasyTouchDice));
 		
 		lastturn = other1.lastturn;
 		
@@ -117,7 +112,7 @@ using UnityEngine;
 						
 			// The bonus goes to whoever pots now, whatever redTurn recorded. Example: red in on
 			// turn 1 and Beige potted on turn 2 gives player 2 10 + 50 = 60.
-			if(Redin==yes)
+			if(Redin)
 			{
 
 				if(other1.lastturn==1)
@@ -174,7 +169,7 @@ using UnityEngine;
 			}
 			
 			
-			if(Redin==yes)
+			if(Redin)
 			{
 
 				if(other1.lastturn==1)
@@ -226,31 +221,29 @@ using UnityEngine;
 	}
 
    // Labels are rewritten on every trigger entry, even when nothing was scored.
-   UILabel stri = (UILabel)Player1Label.GetComponent (typeof(UILabel));
-	stri.text = "" + score1;
+   UILabel label1 = (UILabel)Player1Label.GetComponent (typeof(UILabel));
+	label1.text = "" + score1;
   	
-  	  	 UILabel stri2 = (UILabel)Player2Label.GetComponent (typeof(UILabel));
-	stri2.text = "" + score2 ;
+  	  	 UILabel label2 = (UILabel)Player2Label.GetComponent (typeof(UILabel));
+	label2.text = "" + score2 ;
   	 
-  	  	 UILabel stri3 = (UILabel)Player3Label.GetComponent (typeof(UILabel));
-	stri3.text = "" + score3 ;
+  	  	 UILabel label3 = (UILabel)Player3Label.GetComponent (typeof(UILabel));
+	label3.text = "" + score3 ;
   	  
-  	  	 UILabel stri4 = (UILabel)Player4Label.GetComponent (typeof(UILabel));
-	stri4.text = "" + score4 ;
+  	  	 UILabel label4 = (UILabel)Player4Label.GetComponent (typeof(UILabel));
+	label4.text = "" + score4 ;
   	
   	  // Every entering object except the dice needs a collision_script, because destroyLine is
   	  // called on it before it is destroyed.
   	  if (collision.gameObject.tag != "dice") {
-  	  collision_script stri5 = null;
-		stri5 = (collision_script)collision.gameObject.GetComponent(typeof(collision_script));
-		stri5.destroyLine();
+  	  collision_script pieceScript = (collision_script)collision.gameObject.GetComponent(typeof(collision_script));
+		pieceScript.destroyLine();
  	Destroy(collision.gameObject);}
   	}
   	
   	
   	void On_DoubleTap(Gesture gesture) {
-		EasyTouchDice other = null;
-		other = (EasyTouchDice)dice.GetComponent(typeof(EasyTouchDice));
+		EasyTouchDice other = (EasyTouchDice)dice.GetComponent(typeof(EasyTouchDice));
 		other.again();
 	}
  

@@ -216,12 +216,9 @@ void Update () {
 	/// </summary>
 	void On_DoubleTap2Fingers(Gesture gesture)
 	{
-		bool yes ;
-		yes = true ;
-		EasyTouchDice other = null;
-		other = (EasyTouchDice)therealdice.GetComponent(typeof(EasyTouchDice));
+		EasyTouchDice other = (EasyTouchDice)therealdice.GetComponent(typeof(EasyTouchDice));
 		
-		if(other.usewaypoints==yes)
+		if(other.usewaypoints)
 			other.usewaypoints=false;
 		else
 			other.usewaypoints=true;

@@ -13,10 +13,10 @@ public int turnToBe ;
 public GameObject player ;
 
 	// Use this for initialization
-	private UILabel c;
+	private UILabel label;
 	void Start () {
 	
-	c = (UILabel)player.GetComponent(typeof(UILabel));
+	label = (UILabel)player.GetComponent(typeof(UILabel));
 	
 	
 		
@@ -37,13 +37,13 @@ public GameObject player ;
 			
 			color.a = 1 ;
 			
-			c.effectColor = color;
+			label.effectColor = color;
 
 		}
 		
 		else
 		
-			c.effectColor = Color.black ;
+			label.effectColor = Color.black ;
 		
 	}
 }
