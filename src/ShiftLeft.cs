@@ -13,54 +13,47 @@ using UnityEngine;
  /// player's side.
  /// </summary>
  void OnTriggerEnter(Collider collision){
-	 bool yes;
-		yes=true;
 	 
     if (collision.gameObject.tag == "Pieces")
     {
 		
-		EasyTouchDice other = null;
-		other = (EasyTouchDice)dice.GetComponent(typeof(EasyTouchDice));
+		EasyTouchDice other = (EasyTouchDice)dice.GetComponent(typeof(EasyTouchDice));
 		
 		if(other.maxplayers==4)
 		{
-			if(!other.launched && other.playerIsPlaying == yes)
+			if(!other.launched && other.playerIsPlaying)
 			{
 				// With 4 players, each turn moves along its own axis and sign: 1 is -x, 2 is -z, 3
 				// is +x, 4 is +z.
 				if(other.turn==1)
 				{
-		float x = dice.transform.position.x - 9;
 		
 		Vector3 position = dice.transform.position;
-		position.x = x;
+		position.x -= 9;
 		dice.transform.position = position;
 				}
 				
 				else if(other.turn==2)
 				{
-		float z = dice.transform.position.z - 9;
 		
 		Vector3 position = dice.transform.position;
-		position.z = z;
+		position.z -= 9;
 		dice.transform.position = position;
 				}
 				
 				else if(other.turn==3)
 				{
-		float x = dice.transform.position.x + 9;
 		
 		Vector3 position = dice.transform.position;
-		position.x = x;
+		position.x += 9;
 		dice.transform.position = position;
 				}
 				
 				else if(other.turn==4)
 				{
-		float z = dice.transform.position.z + 9;
 		
 		Vector3 position = dice.transform.position;
-		position.z = z;
+		position.z += 9;
 		dice.transform.position = position;
 				}
 			}
@@ -70,25 +63,23 @@ using UnityEngine;
 		
 		else if(other.maxplayers==2)
 		{
-			if(!other.launched && other.playerIsPlaying == yes)
+			if(!other.launched && other.playerIsPlaying)
 			{
 				// With 2 players, only turns 1 and 2 move the dice, along x in opposite
 				// directions.
 				if(other.turn==1)
 				{
-		float x = dice.transform.position.x - 9;
 		
 		Vector3 position = dice.transform.position;
-		position.x = x;
+		position.x -= 9;
 		dice.transform.position = position;
 				}
 				
 				else if(other.turn==2)
 				{
-		float x = dice.transform.position.x + 9;
 		
 		Vector3 position = dice.transform.position;
-		position.x = x;
+		position.x += 9;
 		dice.transform.position = position;
 				}
 				

@@ -12,52 +12,45 @@ using UnityEngine;
  /// Mirrors ShiftLeft with every 9-unit step in the opposite direction.
  /// </summary>
  void OnTriggerEnter(Collider collision){
-	 bool yes;
-		yes=true;
     if (collision.gameObject.tag == "Pieces")
     {
 		
-		EasyTouchDice other = null;
-		other = (EasyTouchDice)dice.GetComponent(typeof(EasyTouchDice));
+		EasyTouchDice other = (EasyTouchDice)dice.GetComponent(typeof(EasyTouchDice));
 		
 		if(other.maxplayers==4)
 		{
-			if(!other.launched && other.playerIsPlaying == yes)
+			if(!other.launched && other.playerIsPlaying)
 			{
 				// With 4 players, turn 1 is +x, 2 is +z, 3 is -x, 4 is -z.
 				if(other.turn==1)
 				{
-		float x = dice.transform.position.x + 9;
 		
 		Vector3 position = dice.transform.position;
-		position.x = x;
+		position.x += 9;
 		dice.transform.position = position;
 				}
 				
 				else if(other.turn==2)
 				{
-		float z = dice.transform.position.z + 9;
 		
 		Vector3 position = dice.transform.position;
-		position.z = z;
+		position.z += 9;
 		dice.transform.position = position;
 				}
 				
 				else if(other.turn==3)
 				{
-		float x = dice.transform.position.x - 9;
 		
 		Vector3 position = dice.transform.position;
-		position.x = x;
+		position.x -= 9;
 		dice.transform.position = position;
 				}
 				
 				else if(other.turn==4)
 				{
-		float z = dice.transform.position.z - 9;
 		
 		Vector3 position = dice.transform.position;
-		position.z = z;
+		position.z -= 9;
 		dice.transform.position = position;
 				}
 			}
@@ -67,24 +60,22 @@ using UnityEngine;
 		
 		else if(other.maxplayers==2)
 		{
-			if(!other.launched && other.playerIsPlaying == yes)
+			if(!other.launched && other.playerIsPlaying)
 			{
 				// With 2 players, turn 1 is +x and turn 2 is -x.
 				if(other.turn==1)
 				{
-		float x = dice.transform.position.x + 9;
 		
 		Vector3 position = dice.transform.position;
-		position.x = x;
+		position.x += 9;
 		dice.transform.position = position;
 				}
 				
 				else if(other.turn==2)
 				{
-		float x = dice.transform.position.x - 9;
 		
 		Vector3 position = dice.transform.position;
-		position.x = x;
+		position.x -= 9;
 		dice.transform.position = position;
 				}
 				
