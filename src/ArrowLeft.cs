@@ -7,25 +7,21 @@ public class ArrowLeft : MonoBehaviour {
 	// Use this for initialization
 public void  Start (){
 Rect inset;
-var newxleft = thex;
 inset = gameObject.guiTexture.pixelInset;
-inset.x = newxleft;
+inset.x = thex;
 gameObject.guiTexture.pixelInset = inset;
 
-var newyleft = they;
 inset = gameObject.guiTexture.pixelInset;
-inset.y = newyleft;
+inset.y = they;
 gameObject.guiTexture.pixelInset = inset;
 
 // Height and width both scale with screen height, so the button stays square on any aspect ratio.
-var newHL = Screen.height * 0.25f;
 inset = gameObject.guiTexture.pixelInset;
-inset.height = newHL;
+inset.height = Screen.height * 0.25f;
 gameObject.guiTexture.pixelInset = inset;
 
-var newWL = Screen.height * 0.25f;
 inset = gameObject.guiTexture.pixelInset;
-inset.width = newWL;
+inset.width = Screen.height * 0.25f;
 gameObject.guiTexture.pixelInset = inset;
 
 	}

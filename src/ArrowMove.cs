@@ -33,10 +33,8 @@ public class ArrowMove : MonoBehaviour {
 	 public void On_TouchDown (Gesture gesture) {
 
 		
-		var playerd = true;
-		EasyTouchDice dicescript = null;
-	dicescript = dice.GetComponent<EasyTouchDice>();
-	if(!dicescript.launched && dicescript.playerIsPlaying == playerd)
+		EasyTouchDice dicescript = dice.GetComponent<EasyTouchDice>();
+	if(!dicescript.launched && dicescript.playerIsPlaying)
 	{
 		Vector3 pos;
 		if(dicescript.maxplayers == 4)
@@ -56,9 +54,8 @@ public class ArrowMove : MonoBehaviour {
     // instead of passing it. Limits differ per side: 22 and -20 here, 21 and -21 elsewhere.
     if(dice.transform.position.x >22 )
     {
-    	var newx = 22;
 		pos = dice.transform.position;
-		pos.x = newx;
+		pos.x = 22;
 		dice.transform.position = pos;
     }
 	} 
@@ -69,9 +66,8 @@ public class ArrowMove : MonoBehaviour {
 	dice.transform.position = pos;
 	  if(dice.transform.position.x< -20)
     {
-    	var newx1 = -20;
 		pos = dice.transform.position;
-		pos.x = newx1;
+		pos.x = -20;
 		dice.transform.position = pos;
     }
 	}
@@ -84,9 +80,8 @@ public class ArrowMove : MonoBehaviour {
     dice.transform.position = pos;
     if(dice.transform.position.z >22 )
 	{
-    	var newz = 22;
 		pos = dice.transform.position;
-		pos.z = newz;
+		pos.z = 22;
 		dice.transform.position = pos;
     }
 	}
@@ -96,9 +91,8 @@ public class ArrowMove : MonoBehaviour {
 	dice.transform.position = pos;
 	if(dice.transform.position.z < -21 )
 	{
-    	var newz1 = -21;
 		pos = dice.transform.position;
-		pos.z = newz1;
+		pos.z = -21;
 		dice.transform.position = pos;
     }
 	}
@@ -112,9 +106,8 @@ public class ArrowMove : MonoBehaviour {
     dice.transform.position = pos;
     if(dice.transform.position.x < -21 )
     {
-    	var newx2 = -21;
 		pos = dice.transform.position;
-		pos.x = newx2;
+		pos.x = -21;
 		dice.transform.position = pos;
     }
 	} 
@@ -124,9 +117,8 @@ public class ArrowMove : MonoBehaviour {
 	dice.transform.position = pos;
 	if(dice.transform.position.x > 21 )
 	{
-    	var newx3 = 21;
 		pos = dice.transform.position;
-		pos.x = newx3;
+		pos.x = 21;
 		dice.transform.position = pos;
     }
 
@@ -141,9 +133,8 @@ public class ArrowMove : MonoBehaviour {
     dice.transform.position = pos;
     if(dice.transform.position.z < -21)
     {
-    	var newz2 = -21;
 		pos = dice.transform.position;
-		pos.z = newz2;
+		pos.z = -21;
 		dice.transform.position = pos;
     }
 	} 
@@ -153,9 +144,8 @@ public class ArrowMove : MonoBehaviour {
 	dice.transform.position = pos;
 	if(dice.transform.position.z > 21 )
 	{
-    	var newz3 = 21;
 		pos = dice.transform.position;
-		pos.z = newz3;
+		pos.z = 21;
 		dice.transform.position = pos;
     }
 	}
@@ -173,9 +163,8 @@ public class ArrowMove : MonoBehaviour {
     dice.transform.position = pos;
     if(dice.transform.position.x >22 )
     {
-    	var newxx = 22;
 		pos = dice.transform.position;
-		pos.x = newxx;
+		pos.x = 22;
 		dice.transform.position = pos;
     }
 	} 
@@ -186,9 +175,8 @@ public class ArrowMove : MonoBehaviour {
 	dice.transform.position = pos;
 	  if(dice.transform.position.x< -20)
     {
-    	var newxy = -20;
 		pos = dice.transform.position;
-		pos.x = newxy;
+		pos.x = -20;
 		dice.transform.position = pos;
     }
 	}
@@ -201,9 +189,8 @@ public class ArrowMove : MonoBehaviour {
     dice.transform.position = pos;
     if(dice.transform.position.x < -21 )
     {
-    	var newxx1 = -21;
 		pos = dice.transform.position;
-		pos.x = newxx1;
+		pos.x = -21;
 		dice.transform.position = pos;
     }
 	} 
@@ -213,9 +200,8 @@ public class ArrowMove : MonoBehaviour {
 	dice.transform.position = pos;
 	if(dice.transform.position.x > 21 )
 	{
-    	var newxy1 = 21;
 		pos = dice.transform.position;
-		pos.x = newxy1;
+		pos.x = 21;
 		dice.transform.position = pos;
     }
 

@@ -7,24 +7,20 @@ public class ArrowRight : MonoBehaviour {
 	// Use this for initialization
 public void  Start (){
 Rect inset;
-var newxR = thex;
 inset = gameObject.guiTexture.pixelInset;
-inset.x = newxR;
+inset.x = thex;
 gameObject.guiTexture.pixelInset = inset;
 
-var newyR = they;
 inset = gameObject.guiTexture.pixelInset;
-inset.y = newyR;
+inset.y = they;
 gameObject.guiTexture.pixelInset = inset;
 
-var newH = Screen.height * 0.25f;
 inset = gameObject.guiTexture.pixelInset;
-inset.height = newH;
+inset.height = Screen.height * 0.25f;
 gameObject.guiTexture.pixelInset = inset;
 
-var newW = Screen.height * 0.25f;
 inset = gameObject.guiTexture.pixelInset;
-inset.width = newW;
+inset.width = Screen.height * 0.25f;
 gameObject.guiTexture.pixelInset = inset;
 
 
