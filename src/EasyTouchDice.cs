@@ -154,9 +154,8 @@ public virtual void On_TouchDown(Gesture gesture){
 			// Only layer 8 is hit, and only within 150 units, so the marker lands on that surface
 			// and not on pieces or UI.
 			int layerMask = 1 << 8;
-			Ray ray= new Ray();
- 			RaycastHit hit = new RaycastHit();
- 			ray =  Camera.main.ScreenPointToRay(gesture.position);
+			Ray ray = Camera.main.ScreenPointToRay(gesture.position);
+ 			RaycastHit hit;
 					
 			//layer mask is so that the ray only hits an object in that layer.
  		 	if(Physics.Raycast(ray,out hit, 150, layerMask)){	
@@ -763,11 +762,10 @@ public virtual IEnumerator AI(){
 			//the AI is going around every game object check the distance between the pieces and the holes,
 			//then if its not closer to that hole check other holes.
 			float diff = 0;
-		        GameObject[] targets = null;
 		        GameObject closest = null;
 		        float distance = Mathf.Infinity;
 		        GameObject hole = null;
-		        targets = GameObject.FindGameObjectsWithTag("Pieces");
+		        GameObject[] targets = GameObject.FindGameObjectsWithTag("Pieces");
 		        // Each piece is scored by the nearer of its two holes, and the piece with the
 		        // smallest score becomes closest. On turn 1 both distances stay 0.
 		        foreach (GameObject obj in targets)
