@@ -558,8 +558,7 @@ public virtual void theTurn(){
 				foreach(GameObject obj in pieces){	
 				//reference for every single pieces
 	     			// Turns each piece to the seat's yaw: 0, -90, -180 or 90.
-	     			Quaternion rotation = Quaternion.Euler(0, 0, 0);
-	     			obj.transform.rotation = rotation;	
+	     			obj.transform.rotation = Quaternion.Euler(0, 0, 0);	
 	 			}
 	 			//going around the array
 			
@@ -592,8 +591,7 @@ public virtual void theTurn(){
 					GameObject[] pieces = GameObject.FindGameObjectsWithTag("Pieces");
 					foreach(GameObject obj in pieces){	
 				//reference for every single pieces
-	     				Quaternion rotation = Quaternion.Euler(0, -90, 0);
-	     				obj.transform.rotation = rotation;
+	     				obj.transform.rotation = Quaternion.Euler(0, -90, 0);
 	 				}
 	 				//going around the array
 					StartCoroutine(AI());
@@ -618,8 +616,7 @@ public virtual void theTurn(){
 				GameObject[] pieces = GameObject.FindGameObjectsWithTag("Pieces");
 				foreach(GameObject obj in pieces){	
 				//reference for every single pieces
-	     			Quaternion rotation = Quaternion.Euler(0, -180, 0);
-	     			obj.transform.rotation = rotation;
+	     			obj.transform.rotation = Quaternion.Euler(0, -180, 0);
 	 			}
 	 			//going around the array
 					
@@ -652,8 +649,7 @@ public virtual void theTurn(){
 						GameObject[] pieces = GameObject.FindGameObjectsWithTag("Pieces");
 				foreach(GameObject obj in pieces){	
 				//reference for every single pieces
-	     			Quaternion rotation = Quaternion.Euler(0, 90, 0);
-	     			obj.transform.rotation = rotation;
+	     			obj.transform.rotation = Quaternion.Euler(0, 90, 0);
 	     			//rotating the pieces toward the other hole
 	 			}
 					
@@ -686,8 +682,7 @@ public virtual void theTurn(){
 				GameObject[] pieces = GameObject.FindGameObjectsWithTag("Pieces");
 				foreach(GameObject obj in pieces){	
 				//reference for every single pieces
-	     			Quaternion rotation = Quaternion.Euler(0, 0, 0);
-	     			obj.transform.rotation = rotation;	
+	     			obj.transform.rotation = Quaternion.Euler(0, 0, 0);	
 	 			}
 	 			//going around the array
 				}
@@ -712,8 +707,7 @@ public virtual void theTurn(){
 					GameObject[] pieces = GameObject.FindGameObjectsWithTag("Pieces");
 				foreach(GameObject obj in pieces){	
 				//reference for every single pieces
-	     			Quaternion rotation = Quaternion.Euler(0, -180, 0);
-	     			obj.transform.rotation = rotation;
+	     			obj.transform.rotation = Quaternion.Euler(0, -180, 0);
 	 			}
 	 			//going around the array
 					
